@@ -1,0 +1,23 @@
+using System.Runtime.InteropServices;
+
+namespace OpenGLfromDLL
+{
+    /// <summary>
+    /// Status bar access by part index, from zero up to the part count given at creation.
+    /// </summary>
+    public static class OgwwStatusBar
+    {
+        [DllImport("ogww32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "HParentWnd")]
+        public static extern nint OgwwStatusBar_HParentWnd(nint statusBarProxy);
+
+        /// <summary>
+        /// No CharSet is set here, unlike SetText, so the default ANSI marshalling applies to the
+        /// returned string.
+        /// </summary>
+        [DllImport("ogww32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "OgwwStatusBar_GetText")]
+        public static extern string GetText(nint statusBarProxy, int iPartIndex);
+
+        [DllImport("ogww32.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, EntryPoint = "OgwwStatusBar_SetText")]
+        public static extern void SetText(nint statusBarProxy, int iPartIndex, string wszText);
+    }
+}
