@@ -35,7 +35,7 @@ namespace OpenGLfromDLL {
    /// unchanged to DisableOpenGL.
    /// </summary>
    [DllImport("ogww32.dll", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl, EntryPoint = "OgwwBlank_EnableOpenGL")]
-    public static extern void EnableOpenGL(IntPtr hwnd, out IntPtr hDC, out IntPtr hRC, byte colorBits, byte depthBits);
+    public static extern bool EnableOpenGL(IntPtr hwnd, out IntPtr hDC, out IntPtr hRC, byte colorBits, byte depthBits);
 
        /// <summary>
        /// Call with the same hwnd, hDC and hRC that EnableOpenGL produced, before the window is

@@ -16,6 +16,11 @@ namespace OpenGLfromDLL {
       SS_CENTERIMAGE = 0x00000200,
     };
 
+    // FONT_WEIGHTs from Windows.h, passed to SetFont as ints.
+    public static class FONT_WEIGHT {
+      public const int FW_NORMAL = 400;
+    }
+
     // Delegate for a function that handles system window messages.
     public delegate bool WNDPROCCB(IntPtr hWnd, uint msg, IntPtr wParam, IntPtr lParam);
 

@@ -344,7 +344,7 @@ namespace OpenGLfromDLL
 				     // direction shows from the next idle frame.
 				     if(!_clockwise)
 				     {
-					IntPtr hicon = OgwwUtils.CreateIconFromBytes(ICO_CLOCKWISE_16.Bytes(), (int)ICO_COUNTERCLOCKWISE_16.ByteCount(), 16, 16);
+					IntPtr hicon = OgwwUtils.CreateIconFromBytes(ICO_CLOCKWISE_16.Bytes(), (ushort)ICO_COUNTERCLOCKWISE_16.ByteCount(), 16, 16);
 
 					OgwwStatic.SetIcon(_pweakACTOR_TOOL_ROTATION, hicon, false);
 
@@ -352,7 +352,7 @@ namespace OpenGLfromDLL
 				     }
 				     else
 				     {
-					IntPtr hicon = OgwwUtils.CreateIconFromBytes(ICO_COUNTERCLOCKWISE_16.Bytes(), (int)ICO_COUNTERCLOCKWISE_16.ByteCount(), 16, 16);
+					IntPtr hicon = OgwwUtils.CreateIconFromBytes(ICO_COUNTERCLOCKWISE_16.Bytes(), (ushort)ICO_COUNTERCLOCKWISE_16.ByteCount(), 16, 16);
 
 					OgwwStatic.SetIcon(_pweakACTOR_TOOL_ROTATION, hicon, false);
 
@@ -951,7 +951,7 @@ namespace OpenGLfromDLL
 		        OgwwGenericWindow.HWnd(pweakActor),
 		        ACTOR_TOOL_ROTATION_ID, p, s, true);
 
-		    IntPtr hicon = OgwwUtils.CreateIconFromBytes(ICO_COUNTERCLOCKWISE_16.Bytes(), (int)ICO_COUNTERCLOCKWISE_16.ByteCount(), 16, 16);
+		    IntPtr hicon = OgwwUtils.CreateIconFromBytes(ICO_COUNTERCLOCKWISE_16.Bytes(), (ushort)ICO_COUNTERCLOCKWISE_16.ByteCount(), 16, 16);
 		    OgwwStatic.SetIcon(_pweakACTOR_TOOL_ROTATION, hicon, false);
 
 		    _pweakACTOR_TOOL_STATICTEST = OgwwStatic.ConstructBitmap(
