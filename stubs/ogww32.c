@@ -44,7 +44,7 @@ typedef struct { const char *name; } Img; /* remembers the placeholder it was ma
 typedef struct { uint32_t color; } Brush;
 typedef struct { int fixed; float weight; int min; } Part; /* fixed < 0: variable */
 typedef struct Win Win;
-typedef struct { Part part; char *name; Win *win; } Cell;
+typedef struct { Part part; Win *win; } Cell;
 typedef struct { Part part; Cell **cells; int n; } Line; /* a row, or a column */
 typedef struct { int cols; Line **lines; int n; } Layouter;
 typedef struct Menu Menu;
@@ -394,7 +394,6 @@ BITMAP(HELP)
 
 #define ICON_BYTES {0, 0, 1, 0, 1, 0, 16, 16, 16, 0, 1, 0, 4, 0, 40, 1, 0, 0, 22, 0, 0, 0, 40, 0, 0, 0, 16, 0, 0, 0, 32, 0, 0, 0, 1, 0, 4}
 static uint8_t clockwiseIcon[318] = ICON_BYTES, counterclockwiseIcon[318] = ICON_BYTES;
-uint16_t ICO_CLOCKWISE_16_ByteCount(void) { return sizeof clockwiseIcon; }
 void *ICO_CLOCKWISE_16_Bytes(void) { return clockwiseIcon; }
 uint16_t ICO_COUNTERCLOCKWISE_16_ByteCount(void) { return sizeof counterclockwiseIcon; }
 void *ICO_COUNTERCLOCKWISE_16_Bytes(void) { return counterclockwiseIcon; }
@@ -667,9 +666,9 @@ static Line *addLine(Layouter *L, Part part) {
   return PUSH(L->lines, L->n, line);
 }
 
-static Cell *addCell(Line *line, const uint16_t *name, Win *w, Part part) {
+static Cell *addCell(Line *line, Win *w, Part part) {
   Cell *cell = malloc(sizeof *cell);
-  *cell = (Cell){part, u8(name), w};
+  *cell = (Cell){part, w};
   return PUSH(line->cells, line->n, cell);
 }
 
@@ -698,19 +697,19 @@ Line *OgwwColLayouter_AddColVariableWidth(Layouter *L, float weight, int min) { 
 Line *OgwwColLayouter_RemoveLast(Layouter *L) { return L->n ? L->lines[--L->n] : NULL; }
 
 Cell *OgwwLayouterRow_AddCellFixedDimension(Line *row, const uint16_t *name, Win *w, int size) {
-  return addCell(row, name, w, (Part){size, 0, 0});
+  return addCell(row, w, (Part){size, 0, 0});
 }
 Cell *OgwwLayouterRow_AddCellVariableDimension(Line *row, const uint16_t *name, Win *w, float weight, int min) {
-  return addCell(row, name, w, (Part){-1, weight, min});
+  return addCell(row, w, (Part){-1, weight, min});
 }
 int OgwwLayouterRow_Destruct(Line *row) { return destructLine(row); }
 Cell *OgwwLayouterRow_RemoveLast(Line *row) { return row->n ? row->cells[--row->n] : NULL; }
 
 Cell *OgwwLayouterCol_AddCellFixedDimension(Line *col, const uint16_t *name, Win *w, int size) {
-  return addCell(col, name, w, (Part){size, 0, 0});
+  return addCell(col, w, (Part){size, 0, 0});
 }
 Cell *OgwwLayouterCol_AddCellVariableDimension(Line *col, const uint16_t *name, Win *w, float weight, int min) {
-  return addCell(col, name, w, (Part){-1, weight, min});
+  return addCell(col, w, (Part){-1, weight, min});
 }
 int OgwwLayouterCol_Destruct(Line *col) { return destructLine(col); }
 Cell *OgwwLayouterCol_RemoveLast(Line *col) { return col->n ? col->cells[--col->n] : NULL; }
@@ -720,6 +719,6 @@ Win *OgwwLayouterCell_Window(Cell *cell) { return cell->win; }
 int OgwwLayouterCell_Destruct(Cell *cell, int destroyWindow) {
   if (!cell) return 0;
   if (destroyWindow && cell->win) OgwwGenericWindow_DestroyWindow(cell->win);
-  free(cell->name), free(cell);
+  free(cell);
   return 1;
 }
