@@ -65,38 +65,30 @@ public class JobTests
             TheProgram.Run(command, "picture.bmp", command, ""));
     }
 
-    [Fact]
-    public void Case2ShowsTheRowLayoutInsteadOfTheCanvas()
+    [Theory]
+    [InlineData(new[] { "menu 16" }, """
+          20 label "AABBCCyy" at 10,92 size 266x16
+          21 label "DDEEFFyy" at 364,92 size 266x16
+          30 bitmapbutton "GHy" at 10,113 size 65x20 image BMP_NEW2_256
+          31 pushbutton "JKy" at 288,113 size 65x20 font "Courier New" 11 400
+          32 pushbutton "MNy" at 565,113 size 65x20
+          40 edit at 10,138 size 620x171 font "Courier New" 11 400
+        """)]
+    [InlineData(new[] { "menu 16", "menu 17" }, """
+          20 label "AABBCCyy" at 59,38 size 236x176
+          21 label "DDEEFFyy" at 59,272 size 236x176
+          30 bitmapbutton "GHy" at 300,38 size 40x20 image BMP_NEW2_256
+          31 pushbutton "JKy" at 300,233 size 40x20 font "Courier New" 11 400
+          32 pushbutton "MNy" at 300,428 size 40x20
+          40 edit at 345,38 size 236x410 font "Courier New" 11 400
+        """)]
+    public void Case2And3ShowTheRowAndTheColumnLayoutInsteadOfTheOtherContent(string[] cases, string layout)
     {
-        string output = TheProgram.Run("menu 16", "show");
+        string output = TheProgram.Run([.. cases, "show"]);
         string screen = TheProgram.Shows(output).Single();
 
         Assert.Contains("OpenGL disabled.\nframe", output);
-        Assert.Contains("""
-              20 label "AABBCCyy" at 10,92 size 266x16
-              21 label "DDEEFFyy" at 364,92 size 266x16
-              30 bitmapbutton "GHy" at 10,113 size 65x20 image BMP_NEW2_256
-              31 pushbutton "JKy" at 288,113 size 65x20 font "Courier New" 11 400
-              32 pushbutton "MNy" at 565,113 size 65x20
-              40 edit at 10,138 size 620x171 font "Courier New" 11 400
-            """, screen);
-        Assert.DoesNotContain("canvas", screen);
-    }
-
-    [Fact]
-    public void Case3ShowsTheColumnLayoutInsteadOfTheRowLayout()
-    {
-        string output = TheProgram.Run("menu 16", "menu 17", "show");
-        string screen = TheProgram.Shows(output).Single();
-
-        Assert.Contains("""
-              20 label "AABBCCyy" at 59,38 size 236x176
-              21 label "DDEEFFyy" at 59,272 size 236x176
-              30 bitmapbutton "GHy" at 300,38 size 40x20 image BMP_NEW2_256
-              31 pushbutton "JKy" at 300,233 size 40x20 font "Courier New" 11 400
-              32 pushbutton "MNy" at 300,428 size 40x20
-              40 edit at 345,38 size 236x410 font "Courier New" 11 400
-            """, screen);
+        Assert.Contains(layout, screen);
         Assert.Single(Regex.Matches(screen, "AABBCCyy"));
         Assert.DoesNotContain("canvas", screen);
     }
