@@ -152,7 +152,7 @@ static void fillInput(int timeoutMs) {
 /* ---- windows ---- */
 
 static Win *newWin(const char *kind, void *hinst, Win *parent, unsigned id, POINT p, SIZE s, int notify) {
-  Win *w = calloc(1, sizeof *w);
+  Win *w = malloc(sizeof *w);
   *w = (Win){.kind = kind, .hinst = hinst, .parent = parent, .id = id, .alive = 1, .notify = notify,
              .x = p.x, .y = p.y, .cx = s.cx, .cy = s.cy};
   *windowsTail = w;
@@ -302,6 +302,8 @@ static void closeWindow(Win *f) { /* WM_CLOSE, then what DefWindowProc does */
   quit = 1, quitCode = 0;
 }
 
+int SendMessage(Win *w, uint32_t msg, uint32_t wParam, int32_t lParam);
+
 static void command(Win *f, const char *line) {
   char cmd[16] = "";
   int a = 0, b = 0, n = sscanf(line, "%15s %d %d", cmd, &a, &b);
@@ -319,8 +321,7 @@ static void command(Win *f, const char *line) {
     else if (w->notify) send(w->parent, WM_COMMAND, a, (intptr_t)w);
   } else if (!strcmp(cmd, "size") && n == 3) {
     f->cx = a, f->cy = b;
-    send(f, WM_SIZE, 0, (intptr_t)(b << 16 | (a & 0xFFFF)));
-    resized(f);
+    SendMessage(f, WM_SIZE, 0, b << 16 | (a & 0xFFFF));
   } else if (!strcmp(cmd, "show")) show(f);
   else if (!strcmp(cmd, "close")) closeWindow(f);
   else printf("unknown command: %s (menu ID, tool ID, click ID, size W H, show, close)\n", line);
