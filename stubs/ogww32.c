@@ -373,7 +373,7 @@ unsigned Console_WriteMessageFws(const uint16_t *format, const uint16_t *value) 
 uint16_t *Utils_CoGetDebugLevelName(void) { return u16(debugLevelNames[debugLevel]); }
 
 int Utils_SetDebugLevel(int level) {
-  if (level < 0 || level > 4) return 0;
+  if (level < 0 || level >= (int)(sizeof debugLevelNames / sizeof *debugLevelNames)) return 0;
   debugLevel = level;
   return 1;
 }
