@@ -1095,6 +1095,10 @@ namespace OpenGLfromDLL
 
 		private void AddRowLayoutContent(IntPtr hWnd)
 		{
+		    // Guard against multiple adding content.
+		    //
+		    if(_pweakRowLayouter != IntPtr.Zero) return;
+
 		    int dxLabel = 100, dySpace = 16;
 		    int dyButton = 20, dxButton = 65;
 		    int dxEdit = 210, dyEdit = 64;
@@ -1242,6 +1246,10 @@ namespace OpenGLfromDLL
 
 		private void AddColLayoutContent(IntPtr hWnd)
 		{
+		    // Guard against multiple adding content.
+		    //
+		    if(_pweakColLayouter != IntPtr.Zero) return;
+
 		    int dxLabel = 75, dySpace = 16;
 		    int dxButton = 40, dyButton = 20;
 		    int dxEdit = 75, dyEdit = 180;

@@ -66,7 +66,7 @@ public class JobTests
     }
 
     [Theory]
-    [InlineData(new[] { "menu 16" }, """
+    [InlineData(new[] { "menu 16", "menu 16" }, """
           20 label "AABBCCyy" at 10,92 size 266x16
           21 label "DDEEFFyy" at 364,92 size 266x16
           30 bitmapbutton "GHy" at 10,113 size 65x20 image BMP_NEW2_256
@@ -74,7 +74,7 @@ public class JobTests
           32 pushbutton "MNy" at 565,113 size 65x20
           40 edit at 10,138 size 620x171 font "Courier New" 11 400
         """)]
-    [InlineData(new[] { "menu 16", "menu 17" }, """
+    [InlineData(new[] { "menu 16", "menu 17", "menu 17" }, """
           20 label "AABBCCyy" at 59,38 size 236x176
           21 label "DDEEFFyy" at 59,272 size 236x176
           30 bitmapbutton "GHy" at 300,38 size 40x20 image BMP_NEW2_256
@@ -82,7 +82,7 @@ public class JobTests
           32 pushbutton "MNy" at 300,428 size 40x20
           40 edit at 345,38 size 236x410 font "Courier New" 11 400
         """)]
-    public void Case2And3ShowTheRowAndTheColumnLayoutInsteadOfTheOtherContent(string[] cases, string layout)
+    public void Case2And3ShowTheRowAndTheColumnLayoutInsteadOfTheOtherContent_PickedAgainOnlyOnce(string[] cases, string layout)
     {
         string output = TheProgram.Run([.. cases, "show"]);
         string screen = TheProgram.Shows(output).Single();
