@@ -344,7 +344,7 @@ namespace OpenGLfromDLL
 				     // direction shows from the next idle frame.
 				     if(!_clockwise)
 				     {
-					IntPtr hicon = OgwwUtils.CreateIconFromBytes(ICO_CLOCKWISE_16.Bytes(), (ushort)ICO_COUNTERCLOCKWISE_16.ByteCount(), 16, 16);
+					IntPtr hicon = OgwwUtils.CreateIconFromBytes(ICO_CLOCKWISE_16.Bytes(), (ushort)ICO_CLOCKWISE_16.ByteCount(), 16, 16);
 
 					OgwwStatic.SetIcon(_pweakACTOR_TOOL_ROTATION, hicon, false);
 

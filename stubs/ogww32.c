@@ -395,6 +395,7 @@ BITMAP(HELP)
 
 #define ICON_BYTES {0, 0, 1, 0, 1, 0, 16, 16, 16, 0, 1, 0, 4, 0, 40, 1, 0, 0, 22, 0, 0, 0, 40, 0, 0, 0, 16, 0, 0, 0, 32, 0, 0, 0, 1, 0, 4}
 static uint8_t clockwiseIcon[318] = ICON_BYTES, counterclockwiseIcon[318] = ICON_BYTES;
+uint16_t ICO_CLOCKWISE_16_ByteCount(void) { return sizeof clockwiseIcon; }
 void *ICO_CLOCKWISE_16_Bytes(void) { return clockwiseIcon; }
 uint16_t ICO_COUNTERCLOCKWISE_16_ByteCount(void) { return sizeof counterclockwiseIcon; }
 void *ICO_COUNTERCLOCKWISE_16_Bytes(void) { return counterclockwiseIcon; }
