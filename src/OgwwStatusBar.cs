@@ -7,14 +7,10 @@ namespace OpenGLfromDLL
     /// </summary>
     public static class OgwwStatusBar
     {
-        [DllImport("ogww32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "HParentWnd")]
-        public static extern nint OgwwStatusBar_HParentWnd(nint statusBarProxy);
+        [DllImport("ogww32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "OgwwStatusBar_HParentWnd")]
+        public static extern nint HParentWnd(nint statusBarProxy);
 
-        /// <summary>
-        /// No CharSet is set here, unlike SetText, so the default ANSI marshalling applies to the
-        /// returned string.
-        /// </summary>
-        [DllImport("ogww32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "OgwwStatusBar_GetText")]
+        [DllImport("ogww32.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, EntryPoint = "OgwwStatusBar_GetText")]
         public static extern string GetText(nint statusBarProxy, int iPartIndex);
 
         [DllImport("ogww32.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, EntryPoint = "OgwwStatusBar_SetText")]
