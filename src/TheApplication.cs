@@ -544,6 +544,9 @@ namespace OpenGLfromDLL
 		private bool _clockwise;
 		private UInt32 _statictest;
 		//
+		private OgwwGenericWindow.WNDPROCCB _mainWindowCallback; // Kept referenced while the
+		private OgwwGenericWindow.WNDPROCCB _actorPlaneCallback; // native side can call them.
+		//
 		private bool _disposed = false;
 
 		private struct COLOR3F
@@ -704,7 +707,7 @@ namespace OpenGLfromDLL
 		    // Register own callback processors.
 		    //
 		    OgwwMainFrame.RegisterMessageLoopPreprocessCallback(_puniqueMainFrame,
-			new OgwwGenericWindow.WNDPROCCB(MainWindowMessageLoopPreprocessCallback));
+			_mainWindowCallback = new OgwwGenericWindow.WNDPROCCB(MainWindowMessageLoopPreprocessCallback));
 
 		    // Show the main frame client window and put it into the runtime control.
 		    // After this call all the widgets will have all the initial stuff to be
@@ -883,7 +886,7 @@ namespace OpenGLfromDLL
 		    // Clicks on the actor tools arrive at the actor plane, so this callback handles them
 		    // rather than the main frame callback.
 		    OgwwBlank.RegisterMessageLoopPreprocessCallback(pweakActor,
-			new OgwwGenericWindow.WNDPROCCB(ActorPlaneMessageLoopPreprocessCallback));
+			_actorPlaneCallback = new OgwwGenericWindow.WNDPROCCB(ActorPlaneMessageLoopPreprocessCallback));
 
 		    IntPtr hDevCtx = IntPtr.Zero;
 		    IntPtr hGlRc = IntPtr.Zero;

@@ -125,6 +125,20 @@ public class JobTests
     }
 
     [Fact]
+    public void MenusAndToolsStillAnswerAfterFullGarbageCollections()
+    {
+        using var program = new TheProgram(collectingGarbage: true);
+        program.WaitFor("OpenGL enabled.");
+        Thread.Sleep(500);
+        program.Type("click 401", "menu 11", "show");
+        string output = program.Exit();
+
+        Assert.Contains("401 label \"6→3\"", output);
+        Assert.Contains("MessageBox: OpenGL test application\n", output);
+        Assert.EndsWith(CleanUp, output);
+    }
+
+    [Fact]
     public void TheCanvasFollowsTheFrameSize()
     {
         string screen = TheProgram.Shows(TheProgram.Run("size 800 600", "show")).Single();

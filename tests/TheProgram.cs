@@ -20,7 +20,7 @@ sealed class TheProgram : IDisposable
     readonly Process _process;
     readonly StringBuilder _output = new();
 
-    public TheProgram(bool withDisplay = true)
+    public TheProgram(bool withDisplay = true, bool collectingGarbage = false)
     {
         var start = new ProcessStartInfo("dotnet", '"' + Path.Combine(Dir, "OpenGLfromDLL.dll") + '"')
         {
@@ -30,6 +30,7 @@ sealed class TheProgram : IDisposable
             StandardOutputEncoding = Encoding.UTF8,
         };
         if (!withDisplay) start.Environment.Remove("DISPLAY");
+        if (collectingGarbage) start.Environment["DOTNET_STARTUP_HOOKS"] = typeof(TheProgram).Assembly.Location;
         _process = Process.Start(start)!;
         _process.OutputDataReceived += (_, e) => { if (e.Data != null) lock (_output) _output.Append(e.Data).Append('\n'); };
         _process.BeginOutputReadLine();
