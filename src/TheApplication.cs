@@ -180,7 +180,7 @@ namespace OpenGLfromDLL
 	"- a tool bar (that is based on a dedicated window),\n" +
 	"- a status bas (that is based on a dedicated window) and\n" +
 	"- a canvas window (that serves as the OpenGL canvas).",
-				      "OpenGL test application", 0x00000040);
+				      "OpenGL test application", MB.OK | MB.ICONINFORMATION);
 				    break;
 
 				case MENU_TEST_CASE1_ID:
@@ -717,7 +717,7 @@ namespace OpenGLfromDLL
 		    // next phase "drizzling" has to be done after this call successfully
 		    // returned (i.e. Show() is blocking behaviour!).
 		    //
-		    if(OgwwMainFrame.Show(_puniqueMainFrame, "MyWin", "OpenGLfromDLL", 10) == IntPtr.Zero)
+		    if(OgwwMainFrame.Show(_puniqueMainFrame, "MyWin", "OpenGLfromDLL", SW.SW_SHOWDEFAULT) == IntPtr.Zero)
 			OgwwConsole.WriteError("Window creation failed!\n");
 		    else
 		    {
