@@ -785,7 +785,7 @@ namespace OpenGLfromDLL
 		    // Create a (sub-)window of tool bar class. 
 		    //
 		    _pweakToolBar = OgwwMainFrame.ToolBarCreateAndRegister(
-			_puniqueMainFrame, hWnd, TOOL_BAR_ID, MENU_TEST_CASE2_ID,
+			_puniqueMainFrame, hWnd, TOOL_BAR_ID, 16,
 			3);
 
 		    OgwwToolBar.AddButton(_pweakToolBar,
@@ -865,12 +865,12 @@ namespace OpenGLfromDLL
 		    Win32.POINT p = new Win32.POINT();
 		    Win32.SIZE s = new Win32.SIZE();
 
-		    p.x = 0; p.y = 0; s.cx = STATUS_BAR_ID; s.cy = STATUS_BAR_ID;
+		    p.x = 0; p.y = 0; s.cx = 100; s.cy = 100;
 		    IntPtr pweakActor = OgwwBlank.ConstructPlane(
 			OgwwGenericWindow.HInst(_puniqueMainFrame),
 			hWnd, ACTOR_ID, p, s, false);
 
-		    p.x = 0; p.y = 0; s.cx = STATUS_BAR_ID; s.cy = STATUS_BAR_ID;
+		    p.x = 0; p.y = 0; s.cx = 100; s.cy = 100;
 		    _pweakOglCanvas = OgwwBlank.ConstructCanvas(
 			OgwwGenericWindow.HInst(_puniqueMainFrame),
 			hWnd, CANVAS_ID, p, s);
