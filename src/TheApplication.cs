@@ -146,7 +146,7 @@ namespace OpenGLfromDLL
 
 			    // The whole wParam is compared, so a command only matches a case when its high
 			    // word, the notification code, is zero and its low word is the ID.
-			    UInt32 wmId = (UInt32)(IntPtr)wParam;
+			    UInt32 wmId = (UInt32)wParam;
 			    string fileOpenFileName = null;
 
 			    // Parse the menu selections.
@@ -238,7 +238,7 @@ namespace OpenGLfromDLL
 		    {
 			case WM.WM_COMMAND:
 
-			    UInt32 wmId = (UInt32)(IntPtr)wParam;
+			    UInt32 wmId = (UInt32)wParam;
 
 			    // Parse the menu selections.
 			    //
@@ -344,7 +344,7 @@ namespace OpenGLfromDLL
 				     // direction shows from the next idle frame.
 				     if(!_clockwise)
 				     {
-					IntPtr hicon = OgwwUtils.CreateIconFromBytes(ICO_CLOCKWISE_16.Bytes(), (ushort)ICO_CLOCKWISE_16.ByteCount(), 16, 16);
+					IntPtr hicon = OgwwUtils.CreateIconFromBytes(ICO_CLOCKWISE_16.Bytes(), ICO_CLOCKWISE_16.ByteCount(), 16, 16);
 
 					OgwwStatic.SetIcon(_pweakACTOR_TOOL_ROTATION, hicon, false);
 
@@ -352,7 +352,7 @@ namespace OpenGLfromDLL
 				     }
 				     else
 				     {
-					IntPtr hicon = OgwwUtils.CreateIconFromBytes(ICO_COUNTERCLOCKWISE_16.Bytes(), (ushort)ICO_COUNTERCLOCKWISE_16.ByteCount(), 16, 16);
+					IntPtr hicon = OgwwUtils.CreateIconFromBytes(ICO_COUNTERCLOCKWISE_16.Bytes(), ICO_COUNTERCLOCKWISE_16.ByteCount(), 16, 16);
 
 					OgwwStatic.SetIcon(_pweakACTOR_TOOL_ROTATION, hicon, false);
 
@@ -954,7 +954,7 @@ namespace OpenGLfromDLL
 		        OgwwGenericWindow.HWnd(pweakActor),
 		        ACTOR_TOOL_ROTATION_ID, p, s, true);
 
-		    IntPtr hicon = OgwwUtils.CreateIconFromBytes(ICO_COUNTERCLOCKWISE_16.Bytes(), (ushort)ICO_COUNTERCLOCKWISE_16.ByteCount(), 16, 16);
+		    IntPtr hicon = OgwwUtils.CreateIconFromBytes(ICO_COUNTERCLOCKWISE_16.Bytes(), ICO_COUNTERCLOCKWISE_16.ByteCount(), 16, 16);
 		    OgwwStatic.SetIcon(_pweakACTOR_TOOL_ROTATION, hicon, false);
 
 		    _pweakACTOR_TOOL_STATICTEST = OgwwStatic.ConstructBitmap(
@@ -1032,7 +1032,7 @@ namespace OpenGLfromDLL
 			IntPtr pweakCell = OgwwLayouterRow.RemoveLast(hRowRemoved);
 			while(pweakCell != IntPtr.Zero)
 			{
-			    if((IntPtr)OgwwLayouterCell.Window(pweakCell) == _pweakOglCanvas)
+			    if(OgwwLayouterCell.Window(pweakCell) == _pweakOglCanvas)
 			    {
 				// OpenGL is disabled while the canvas window still exists and before its cell is
 				// destructed. The contexts are then zeroed so the idle callback stops drawing.
@@ -1161,7 +1161,7 @@ namespace OpenGLfromDLL
 
 		    // Control: Second middle row.
 		    //
-		    p.x = 10; p.y = 74; s.cx = dxButton; s.cy = (Int32)dyButton;
+		    p.x = 10; p.y = 74; s.cx = dxButton; s.cy = dyButton;
 		    IntPtr hButtonFirst = OgwwButton.ConstructBitmapButton(
 			OgwwGenericWindow.HInst(_puniqueMainFrame),
 		        hWnd, LAYOUTTEST_BUTTON1_ID, p, s, false);
