@@ -26,7 +26,7 @@ namespace OpenGLfromDLL
         /// order they were added.
         /// </summary>
         [DllImport("ogww32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "OgwwRowLayouter_First")]
-        public static extern nint _First(nint rowLayouterProxy);
+        public static extern nint First(nint rowLayouterProxy);
         [DllImport("ogww32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "OgwwRowLayouter_Next")]
         public static extern nint Next(nint rowLayouterProxy, nint rowProxy);
         /// <summary>
