@@ -3,8 +3,6 @@ using System.Runtime.InteropServices;
 
 
 namespace OpenGLfromDLL {
-  using static Win32;
-
   /// <summary>
   /// Static bindings to one embedded 256-colour bitmap and its mask in ogww32.dll; every entry
   /// point is Cdecl and named by EntryPoint, so renaming a C# method leaves the native name

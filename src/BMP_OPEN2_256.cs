@@ -3,8 +3,6 @@ using System.Runtime.InteropServices;
 
 
 namespace OpenGLfromDLL {
-  using static Win32;
-
   /// <summary>
   /// Same shape as BMP_HELP_256, bound to the OPEN2 bitmap and mask entry points.
   /// </summary>

@@ -3,9 +3,6 @@ using System.Runtime.InteropServices;
 
 
 namespace OpenGLfromDLL {
-  using static Win32;
-  using static BMP_HELP_256;
-
   /// <summary>
   /// Raw bytes of an embedded 16-pixel icon; copy exactly ByteCount bytes from the native pointer
   /// Bytes returns.

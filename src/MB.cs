@@ -1,7 +1,4 @@
 namespace OpenGLfromDLL {
-  using static Win32;
-  using static BMP_HELP_256;
-
   public static class MB {
   // MB constants follow the Windows.h MB numbers.
     public const uint OK = 0x00000000;

@@ -3,7 +3,6 @@ using System.Runtime.InteropServices;
 
 namespace OpenGLfromDLL {
   using static Win32;
-  using static BMP_HELP_256;
   using static OgwwGenericWindow;
 
   /// <summary>

@@ -2,10 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 
 namespace OpenGLfromDLL {
-  using static Win32;
-  using static OgwwLayouterCell;
-  using static OgwwLayouterCol;
-
   /// <summary>
   /// A column layouter owns an ordered list of columns; walk it with First, then Next with the
   /// previous column.

@@ -1,9 +1,6 @@
 using System.Runtime.InteropServices;
 
 namespace OpenGLfromDLL {
-  using static Win32;
-  using static BMP_HELP_256;
-
   /// <summary>
   /// All text arguments are marshalled as UTF-16 pointers; the uint result is passed through
   /// unchanged from the native call.

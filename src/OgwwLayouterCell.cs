@@ -2,10 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 
 namespace OpenGLfromDLL {
-  using static Win32;
-  using static OgwwLayouterRow;
-  using static OgwwLayouterCol;
-
   /// <summary>
   /// A cell pairs a name with a window proxy inside a row or column.
   /// </summary>

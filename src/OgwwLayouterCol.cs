@@ -2,10 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 
 namespace OpenGLfromDLL {
-  using static Win32;
-  using static OgwwLayouterCell;
-  using static OgwwLayouterCol;
-
   /// <summary>
   /// A column lays its cells out along one dimension; the fixed version takes a pixel size, the
   /// variable one a float share plus a minimum.

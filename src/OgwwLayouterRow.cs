@@ -3,10 +3,6 @@ using System.Runtime.InteropServices;
 
 // This wrapper exposes ogww32.dll functions that the app can use.
 namespace OpenGLfromDLL {
-  using static Win32;
-  using static OgwwLayouterCell;
-  using static OgwwLayouterCol;
-
   /// <summary>
   /// The row counterpart of OgwwLayouterCol, with the same call shapes, so changes to one usually
   /// need to be mirrored in the other.
