@@ -984,7 +984,7 @@ namespace OpenGLfromDLL
 
 		    // Each tile gets its own solid brush.
 		    OgwwBlank.SetBackBrush(pweakACTOR_TOOL_COLORTILE01,
-			Win32.CreateSolidBrush(8413280));
+			Win32.CreateSolidBrush(0x806060));
 		    OgwwBlank.SetFrameEdge(pweakACTOR_TOOL_COLORTILE01, 1);
 		    OgwwBlank.SetFrameFlags(pweakACTOR_TOOL_COLORTILE01, 15);
 
@@ -994,7 +994,7 @@ namespace OpenGLfromDLL
 		        ACTOR_TOOL_COLORTILE02_ID, p, s, true);
 
 		    OgwwBlank.SetBackBrush(pweakACTOR_TOOL_COLORTILE02,
-			Win32.CreateSolidBrush(6324320));
+			Win32.CreateSolidBrush(0x608060));
 		    OgwwBlank.SetFrameEdge(pweakACTOR_TOOL_COLORTILE02, 2);
 		    OgwwBlank.SetFrameFlags(pweakACTOR_TOOL_COLORTILE02, 15);
 
